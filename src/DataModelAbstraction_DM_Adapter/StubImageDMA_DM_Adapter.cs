@@ -1,0 +1,54 @@
+using DataModelAbstraction;
+using System;
+using Usuals;
+
+#pragma warning disable CS1591 // Нет комментария XML для открытого видимого типа или члена
+namespace DataModelAbstraction_DM_Adapter
+{
+    /// <summary>
+    /// Stub image: a record marked CompleteExceptImage, meaning its metadata is complete but the
+    /// image is not.
+    /// </summary>
+    internal class StubImageDMA_DM_Adapter : IStubImageDMA
+    {
+        #region IDataModelAbstraction
+        /// <summary>
+        /// The ID is copied in the constructor, so later changes to the wrapped image are not
+        /// reflected.
+        /// </summary>
+        private long mID;
+        public long ID
+        {
+            get => mID;
+            set => throw new NotImplementedException();
+        }
+        public string SOPInstanceUID
+        {
+            get => throw new NotImplementedException();
+            set => throw new NotImplementedException();
+        }
+        #endregion
+
+        public StubImageDMA_DM_Adapter(DM.IImage _image) => Initialize(_image);
+
+        #region Private Methods
+        private void Initialize(DM.IImage _image)
+        {
+            if (_image == null)
+                throw new NullReferenceException();
+
+            // Only CompleteExceptImage is accepted. A fully Complete image is rejected as
+            // NotSupported, so a real image cannot be treated as a stub.
+            if (_image?.CompletenessStateInterface?.CompletenessState is null ||
+                _image.CompletenessStateInterface.CompletenessState != DM.CompletenessStateType.CompleteExceptImage)
+                throw new NotSupportedException();
+
+            if (_image.ObjectID != null)
+                mID = (long)_image.ObjectID;
+            else
+                throw new NullReferenceException();
+        }
+        #endregion
+    }
+}
+#pragma warning restore CS1591 // Нет комментария XML для открытого видимого типа или члена
