@@ -1,0 +1,9 @@
+namespace DataModelAbstraction
+{
+    /// <summary>
+    /// A stub plan row.
+    /// </summary>
+    public interface IStubPlanDMA
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace DataModelAbstraction
+{
+    public enum SortDirection
+    {
+        Ascending,
+        Descending
+    }
+}
