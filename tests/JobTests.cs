@@ -92,5 +92,18 @@ namespace DataModelAbstraction.Tests
             Assert.Equal(new[] { (10L, 1L, "plan.dcm"), (60L, 0L, "dose.dcm") }, mSample.Adapter.Files.AsEnumerable().Select(f => (f.ObjectId.Value, f.RootFolderID.Value, f.Path)));
             Assert.Equal(new[] { (0L, "/data/a"), (1L, "/data/b") }, mSample.Adapter.Folders.AsEnumerable().Select(f => (f.ID, f.Path)));
         }
+
+        [Fact]
+        public void StubRowsAndLinksToStubs()
+        {
+            IDataModelAbstraction adapter = mSample.Adapter;
+
+            Assert.Empty(adapter.StubPlans);
+            Assert.Equal(new[] { (31L, "1.2.31") }, adapter.StubImages.AsEnumerable().Select(s => (s.ID, s.SOPInstanceUID)));
+            Assert.Equal(new[] { (80L, 81L) }, adapter.PlanStubStrSets.AsEnumerable().Select(l => (l.PlanID, l.StubStructureSetID)));
+            Assert.Equal(new[] { (20L, 31L) }, adapter.StrSetRefStubImages.AsEnumerable().Select(l => (l.StructureSetID, l.StubImageID)));
+            Assert.Equal(new[] { (71L, 40L) }, adapter.RTImageStubPlans.AsEnumerable().Select(l => (l.RTImageID, l.StubPlanID)));
+            Assert.Equal(new[] { (60L, 40L) }, adapter.DoseStubPlans.AsEnumerable().Select(l => (l.DoseID, l.StubPlanID)));
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace DataModelAbstraction.Tests
     /// A small stand-in data model with known object IDs, and the adapter over it.
     /// Patients 1 (Smith) and 2 (Doe); series 50; complete plan 10 with complete beam 11, stub
     /// beam 12, application setup 13 and complete structure set 20, which references complete
-    /// image 30 and stub image 31; stub plan 40; complete dose 60 of plans 10 and 40 and beam 11;
+    /// image 30 and stub image 31 (SOP instance UID 1.2.31); stub plan 40; complete dose 60 of plans 10 and 40 and beam 11;
     /// complete RT images 70 (plan 10, beam 1) and 71 (plan 40); complete plan 80 whose structure
     /// set 81 is a stub; watched folders /data/a (0) and /data/b (1).
     /// </summary>
@@ -47,6 +47,7 @@ namespace DataModelAbstraction.Tests
             }
 
             Beam.BeamNumber = 1;
+            StubImage.SOPInstanceUID = "1.2.31";
             StubBeam.BeamNumber = 2;
             Beam.Doses.Add(Dose);
             Plan.Beams[1] = Beam;

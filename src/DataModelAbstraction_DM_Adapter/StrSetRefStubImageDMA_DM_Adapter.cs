@@ -5,7 +5,7 @@ using DataModelAbstraction;
 namespace DataModelAbstraction_DM_Adapter
 {
     /// <summary>
-    /// Link between a structure set and a stub image. Only the image's ID is taken.
+    /// Link between a structure set and a stub image, holding both IDs.
     /// </summary>
     public class StrSetRefStubImageDMA_DM_Adapter : IStrSetRefStubImageDMA
     {
@@ -22,9 +22,12 @@ namespace DataModelAbstraction_DM_Adapter
         #region Private Methods
         private void Initialize(DM.IStructureSet _str_set, DM.IImage _image)
         {
-            // The structure set only has to be non-null. StructureSetID is never assigned, so it
-            // stays 0.
             if (_str_set == null || _image == null)
+                throw new NullReferenceException();
+
+            if (_str_set.ObjectID != null)
+                StructureSetID = (long)_str_set.ObjectID;
+            else
                 throw new NullReferenceException();
 
             // No completeness check is made here. Any saved image is accepted.

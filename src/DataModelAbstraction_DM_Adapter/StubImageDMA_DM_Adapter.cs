@@ -6,17 +6,17 @@ using Usuals;
 namespace DataModelAbstraction_DM_Adapter
 {
     /// <summary>
-    /// Stub image: a record marked CompleteExceptImage, meaning its metadata is complete but the
-    /// image is not.
+    /// Stub image: a record in the NotSet state, which the adapter treats as stub.
     /// </summary>
     internal class StubImageDMA_DM_Adapter : IStubImageDMA
     {
         #region IDataModelAbstraction
         /// <summary>
-        /// The ID is copied in the constructor, so later changes to the wrapped image are not
-        /// reflected.
+        /// The ID and the SOP instance UID are copied in the constructor, so later changes to the
+        /// wrapped image are not reflected.
         /// </summary>
         private long mID;
+        private string mSOPInstanceUID;
         public long ID
         {
             get => mID;
@@ -24,7 +24,7 @@ namespace DataModelAbstraction_DM_Adapter
         }
         public string SOPInstanceUID
         {
-            get => throw new NotImplementedException();
+            get => mSOPInstanceUID;
             set => throw new NotImplementedException();
         }
         #endregion
@@ -37,16 +37,18 @@ namespace DataModelAbstraction_DM_Adapter
             if (_image == null)
                 throw new NullReferenceException();
 
-            // Only CompleteExceptImage is accepted. A fully Complete image is rejected as
-            // NotSupported, so a real image cannot be treated as a stub.
+            // Only NotSet is accepted. A fully Complete image is rejected as NotSupported, so a
+            // real image cannot be treated as a stub.
             if (_image?.CompletenessStateInterface?.CompletenessState is null ||
-                _image.CompletenessStateInterface.CompletenessState != DM.CompletenessStateType.CompleteExceptImage)
+                _image.CompletenessStateInterface.CompletenessState != DM.CompletenessStateType.NotSet)
                 throw new NotSupportedException();
 
             if (_image.ObjectID != null)
                 mID = (long)_image.ObjectID;
             else
                 throw new NullReferenceException();
+
+            mSOPInstanceUID = _image.SOPInstanceUID;
         }
         #endregion
     }

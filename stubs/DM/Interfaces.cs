@@ -6,7 +6,7 @@ using Usuals.EventTools;
 
 namespace DM
 {
-    public enum CompletenessStateType { NotSet, Stub, CompleteExceptImage, Complete }
+    public enum CompletenessStateType { NotSet, Stub, Complete }
 
     public enum BrachyTreatmentType { None, Manual, HDR, LDR }
 
@@ -144,6 +144,7 @@ namespace DM
 
     public interface IImage : IObjectCommon
     {
+        string SOPInstanceUID { get; }
         IDataCommon FOR { get; }
         DateTime? CreationDateTime { get; }
         Vector3D Position { get; }

@@ -173,6 +173,7 @@ namespace DM
 
     public class Image : ObjectCommon, IImage
     {
+        public string SOPInstanceUID { get; set; }
         public IDataCommon FOR { get; set; }
         public DateTime? CreationDateTime { get; set; }
         public Vector3D Position { get; set; }
