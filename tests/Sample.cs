@@ -82,7 +82,7 @@ namespace DataModelAbstraction.Tests
             Adapter = new DataModelAbstraction_DM_Adapter(Model, Setup);
         }
 
-        public static T Make<T>(long _id, CompletenessStateType _state = CompletenessStateType.Complete) where T : DataCommon, new()
+        public static T Make<T>(long? _id, CompletenessStateType _state = CompletenessStateType.Complete) where T : DataCommon, new()
         {
             return new T { ObjectID = _id, CompletenessStateInterface = new CompletenessInfo { CompletenessState = _state } };
         }
