@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using DM;
-using Usuals.EventTools;
 using Xunit;
 
 namespace DataModelAbstraction.Tests

@@ -5,6 +5,7 @@ using System.Linq;
 using DataModelAbstraction_DM_Adapter;
 using DM;
 using Xunit;
+using static DataModelAbstraction.Tests.Sample;
 
 namespace DataModelAbstraction.Tests
 {
@@ -17,8 +18,6 @@ namespace DataModelAbstraction.Tests
         const CompletenessStateType NotSet = CompletenessStateType.NotSet;
 
         Sample mSample = new Sample();
-
-        static T Make<T>(long? _id, CompletenessStateType _state = Complete) where T : DataCommon, new() => Sample.Make<T>(_id, _state);
 
         [Theory]
         [InlineData("null")]
