@@ -69,7 +69,7 @@ namespace DataModelAbstraction.Tests
             Assert.Equal(new long[] { 30 }, mSample.Adapter.Images.Select(i => i.ID));
             Assert.Equal(new long[] { 70, 71 }, mSample.Adapter.RTImages.Select(r => r.ID));
             Assert.Equal(new long[] { 20 }, mSample.Adapter.StructureSets.Select(s => s.ID));
-            Assert.Equal(new long[] { 50 }, mSample.Adapter.Series.Select(s => s.ID));
+            Assert.Equal(new[] { (50L, "1.2.50") }, mSample.Adapter.Series.AsEnumerable().Select(s => (s.ID, s.SeriesInstanceUID)));
         }
 
         [Fact]

@@ -5,7 +5,7 @@ namespace DataModelAbstraction.Tests
 {
     /// <summary>
     /// A small stand-in data model with known object IDs, and the adapter over it.
-    /// Patients 1 (Smith) and 2 (Doe); series 50; complete plan 10 with complete beam 11, stub
+    /// Patients 1 (Smith) and 2 (Doe); series 50 (UID 1.2.50); complete plan 10 with complete beam 11, stub
     /// beam 12, application setup 13 and complete structure set 20, which references complete
     /// image 30 and stub image 31 (SOP instance UID 1.2.31); stub plan 40; complete dose 60 of plans 10 and 40 and beam 11;
     /// complete RT images 70 (plan 10, beam 1) and 71 (plan 40); complete plan 80 whose structure
@@ -38,6 +38,7 @@ namespace DataModelAbstraction.Tests
             Model.Patients.AddRange(new IPatient[] { Smith, Doe });
 
             Series series = Make<Series>(50);
+            series.SeriesInstanceUID = "1.2.50";
             Model.Series.Add(series);
             foreach (ObjectCommon obj in new ObjectCommon[] { Plan, StructureSet, Image, StubImage, StubPlan, Dose, RTImage, StubPlanRTImage })
             {

@@ -39,8 +39,7 @@ namespace DataModelAbstraction
             }
 
             mDataModel = _datamodel;
-            // This subscription is never removed; Dispose is empty, so the data model keeps a
-            // reference to this adapter for as long as the model lives.
+            // Dispose removes this subscription again.
             mDataModel.PatientAdded += DataModel_PatientAdded;
             mSetupDM = _setup_dm;            
         }
@@ -305,6 +304,7 @@ namespace DataModelAbstraction
 
         public void Dispose()
         {
+            mDataModel.PatientAdded -= DataModel_PatientAdded;
         }
 
         public IQueryable<IPatientDMA> PatientsRange(int _start, int _count)

@@ -27,9 +27,7 @@ namespace DataModelAbstraction_DM_Adapter
 
         public string SeriesInstanceUID
         {
-            // SeriesInstanceUID and Name both return mSeries.Name, so the two values are always
-            // equal.
-            get => mSeries.Name;
+            get => mSeries.SeriesInstanceUID;
             set => throw new NotImplementedException();
         }
 

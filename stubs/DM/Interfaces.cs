@@ -81,6 +81,7 @@ namespace DM
 
     public interface ISeries : IDataCommon
     {
+        string SeriesInstanceUID { get; }
         string Name { get; }
         long? SeriesNumber { get; }
         string Description { get; }

@@ -109,6 +109,7 @@ namespace DM
 
     public class Series : DataCommon, ISeries
     {
+        public string SeriesInstanceUID { get; set; }
         public string Name { get; set; }
         public long? SeriesNumber { get; set; }
         public string Description { get; set; }
