@@ -1,6 +1,4 @@
-using DM;
 using System;
-using System.Collections.Generic;
 
 namespace DataModelAbstraction
 {

@@ -1,6 +1,5 @@
 using DM;
 using System;
-using System.Linq;
 
 namespace DataModelAbstraction_DM_Adapter
 {

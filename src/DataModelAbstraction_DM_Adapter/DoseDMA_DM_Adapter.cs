@@ -1,4 +1,3 @@
-using DM;
 using System;
 
 namespace DataModelAbstraction_DM_Adapter

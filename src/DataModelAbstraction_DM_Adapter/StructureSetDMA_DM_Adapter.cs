@@ -1,6 +1,5 @@
 using System;
 using DataModelAbstraction;
-using DM;
 
 namespace DataModelAbstraction_DM_Adapter
 {

@@ -1,6 +1,5 @@
 using DataModelAbstraction;
 using System;
-using Usuals;
 
 #pragma warning disable CS1591 // Нет комментария XML для открытого видимого типа или члена
 namespace DataModelAbstraction_DM_Adapter
