@@ -24,7 +24,7 @@ namespace DataModelAbstraction_DM_Adapter
                 {
                     throw new NullReferenceException();
                 }
-                return (long)mDataObject.ObjectID.Value;
+                return mDataObject.ObjectID.Value;
             }
         }
 
