@@ -170,13 +170,13 @@ namespace DataModelAbstraction
 
             foreach(IStructureSet structure_set in CompleteStructureSets)
             {
-                foreach(var x in structure_set.ReferencedContourImages)
+                foreach(var referenced_image in structure_set.ReferencedContourImages)
                 {
-                    IImage img = x.Item2;
+                    IImage img = referenced_image.Item2;
 
                     if (img?.CompletenessStateInterface?.CompletenessState == _image_completeness_state)
                     {
-                        tuples.Add(new Tuple<IStructureSet, IImage>(structure_set, x.Item2)); 
+                        tuples.Add(new Tuple<IStructureSet, IImage>(structure_set, referenced_image.Item2)); 
                     }
                 }
             }

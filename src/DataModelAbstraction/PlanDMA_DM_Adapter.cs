@@ -108,10 +108,10 @@ namespace DataModelAbstraction
         {
             get
             {
-                var tmp = mPlan?.ApprovalModule?.ApprovalStatus;
-                if (tmp.HasValue)
+                var approval_status = mPlan?.ApprovalModule?.ApprovalStatus;
+                if (approval_status.HasValue)
                 {
-                    return (int)tmp.GetValueOrDefault();
+                    return (int)approval_status.GetValueOrDefault();
                 }
                 else
                 {

@@ -69,6 +69,6 @@ namespace DataModelAbstraction_DM_Adapter
         /// <summary>
         /// The constructor does no null check. A null argument surfaces on the first property read.
         /// </summary>
-        public StructureSetDMA_DM_Adapter(DM.IStructureSet _structuere_set) => mStructureSet = _structuere_set;
+        public StructureSetDMA_DM_Adapter(DM.IStructureSet _structure_set) => mStructureSet = _structure_set;
     }
 }

@@ -9,7 +9,7 @@ namespace DataModelAbstraction_DM_Adapter
     /// </summary>
     internal class StubImageDMA_DM_Adapter : IStubImageDMA
     {
-        #region IDataModelAbstraction
+        #region Interface IStubImageDMA
         /// <summary>
         /// The ID and the SOP instance UID are copied in the constructor, so later changes to the
         /// wrapped image are not reflected.
